@@ -128,16 +128,23 @@ namespace System.Windows.Controls
         }
     }
 
+    /// <summary>
+    /// Asks for the file name on the next line of standard input; an empty line cancels.
+    /// </summary>
     public sealed class SaveFileDialog
     {
+        private string fileName;
+
         public string Filter { get; set; }
 
         public bool? ShowDialog() {
-            return false;
+            Console.Write("Save as (" + Filter + "): ");
+            fileName = Console.ReadLine();
+            return !string.IsNullOrEmpty(fileName);
         }
 
         public Stream OpenFile() {
-            throw new InvalidOperationException("No file was chosen.");
+            return File.Create(fileName);
         }
     }
 }
