@@ -13,11 +13,14 @@ namespace System.Windows.Controls
         public bool IsEnabled { get; set; } = true;
 
         /// <summary>
-        /// Keys go to the focused control first and bubble up through its parents.
+        /// Keys go to the focused control first and bubble up through its parents. Only a control
+        /// on screen takes the focus.
         /// </summary>
         public bool Focus() {
-            Silverlight.Plugin.focused = this;
-            return true;
+            if (shown) {
+                Silverlight.Plugin.focused = this;
+            }
+            return shown;
         }
     }
 
