@@ -1,6 +1,7 @@
 // Stand-in for the Silverlight plug-in: it starts an application, runs its frames and hands it the
 // user's clicks and keys. It draws nothing.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.Linq;
@@ -77,7 +78,7 @@ namespace Silverlight
             }
         }
 
-        private static System.Collections.Generic.IEnumerable<UIElement> Shown(UIElement element) {
+        private static IEnumerable<UIElement> Shown(UIElement element) {
             return new[] { element }.Concat(element.VisualChildren.SelectMany(Shown));
         }
 
