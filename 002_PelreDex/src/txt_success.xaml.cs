@@ -69,8 +69,13 @@ namespace PelreDex {
         private void DownloadPic(string url) {
             WebClient ww = new WebClient();
             ww.OpenReadCompleted += (ss, arg) => {
-                // The save button is enabled only after a response arrives, so SavePic is not
-                // reached before testStream has been set by a download.
+                // The save button is enabled only after a download succeeds, so SavePic is not
+                // reached before testStream has been set by a download. A failed download stops
+                // the download storyboard and leaves the button disabled; a size click tries again.
+                if (arg.Error != null) {
+                    download.Stop();
+                    return;
+                }
                 testStream = arg.Result;
                 btn_download.IsEnabled = true;
             };

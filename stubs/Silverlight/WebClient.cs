@@ -1,9 +1,9 @@
 // Stand-in for the Silverlight runtime: Silverlight's WebClient. Like Silverlight's, it buffers the
 // whole response, so Result is a seekable stream, and the completion arrives on the Dispatcher.
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Net.Http;
-using System.Reflection;
 using System.Windows;
 
 namespace System.Net
@@ -29,14 +29,12 @@ namespace System.Net
 
     public delegate void OpenReadCompletedEventHandler(object sender, OpenReadCompletedEventArgs e);
 
-    public class OpenReadCompletedEventArgs : EventArgs
+    public class OpenReadCompletedEventArgs : AsyncCompletedEventArgs
     {
         private readonly Stream result;
-        private readonly Exception error;
 
-        internal OpenReadCompletedEventArgs(Stream result, Exception error) {
+        internal OpenReadCompletedEventArgs(Stream result, Exception error) : base(error, false, null) {
             this.result = result;
-            this.error = error;
         }
 
         /// <summary>
@@ -44,9 +42,7 @@ namespace System.Net
         /// </summary>
         public Stream Result {
             get {
-                if (error != null) {
-                    throw new TargetInvocationException(error);
-                }
+                RaiseExceptionIfNecessary();
                 return result;
             }
         }

@@ -28,17 +28,28 @@ namespace PelreDex.Tests
             using var server = new HttpListener();
             server.Prefixes.Add("http://127.0.0.1:" + port + "/");
             server.Start();
-            Task serving = Task.Run(() => {
+            Task Serve(int status) => Task.Run(() => {
                 HttpListenerContext context = server.GetContext();
-                context.Response.OutputStream.Write(picture, 0, picture.Length);
+                context.Response.StatusCode = status;
+                if (status == 200) {
+                    context.Response.OutputStream.Write(picture, 0, picture.Length);
+                }
                 context.Response.Close();
             });
             string stored = Drop.strsunblock01[1];
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+            TextWriter standardError = Console.Error;
+            var page = new StringWriter();
+            Console.SetError(page);
             try {
                 Drop.strsunblock01[1] = FallingBallTests.MakeCode("http://127.0.0.1:" + port + "/sunblock.jpg");
                 txt_success success = WinWithSunblock();
 
+                // The file is missing at the first click and there at the second.
+                Task missing = Serve(404);
+                Plugin.Click(success.imgSize_2);
+                Assert.True(missing.Wait(5000));
+                Task serving = Serve(200);
                 Plugin.Click(success.imgSize_2);
                 Assert.Equal("下載 1024x768 桌布", success.btn_download.Content);
                 for (int i = 0; i < 500 && !success.btn_download.IsEnabled; i++) {
@@ -50,7 +61,10 @@ namespace PelreDex.Tests
 
                 Assert.True(serving.IsCompleted);
                 Assert.Equal(picture, File.ReadAllBytes(file));
+                Plugin.Frame();
+                Assert.Equal("", page.ToString());
             } finally {
+                Console.SetError(standardError);
                 Drop.strsunblock01[1] = stored;
                 File.Delete(file);
             }
