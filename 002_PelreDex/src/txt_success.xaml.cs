@@ -88,11 +88,13 @@ namespace PelreDex {
             ssd.Filter = "(*.jpg)|*.jpg";
             if (ssd.ShowDialog() == true) {
 
-                // The whole response is read into memory at once and the stream is disposed; a
-                // second save needs a new size click to fetch the picture again.
+                // The whole response is read into memory at once and the stream is disposed, so
+                // the save button is disabled; a second save needs a new size click to fetch the
+                // picture again.
                 byte[] sri = new byte[testStream.Length];
                 testStream.Read(sri, 0, (int)testStream.Length);
                 testStream.Dispose();
+                btn_download.IsEnabled = false;
 
                 // Writing it to st.
                 Stream st = ssd.OpenFile();

@@ -61,6 +61,7 @@ namespace PelreDex.Tests
 
                 Assert.True(serving.IsCompleted);
                 Assert.Equal(picture, File.ReadAllBytes(file));
+                Assert.False(success.btn_download.IsEnabled);
                 Plugin.Frame();
                 Assert.Equal("", page.ToString());
             } finally {
