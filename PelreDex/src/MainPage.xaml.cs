@@ -36,12 +36,12 @@ namespace PelreDex {
             dia.play.Begin();
         }
         private void dialogplay_Completed(object sender, EventArgs e) {
-            txt_start hihi = new txt_start();
-            Canvas.SetLeft(hihi, 107);
-            Canvas.SetTop(hihi, 40);
+            txt_start start = new txt_start();
+            Canvas.SetLeft(start, 107);
+            Canvas.SetTop(start, 40);
             // The start button is wired only after the intro dialog animation finishes.
-            hihi.btnGameStart.Click += new RoutedEventHandler(button_Click);
-            this.cvsGame.Children.Add(hihi);
+            start.btnGameStart.Click += new RoutedEventHandler(button_Click);
+            this.cvsGame.Children.Add(start);
         }
         private void button_Click(object sender, RoutedEventArgs e) {
             this.cvsGame.Children.Clear();
@@ -50,12 +50,12 @@ namespace PelreDex {
             // start fresh. The old one was removed by Clear and its frame loop was already stopped
             // before GameOver was raised.
             itemsFall itcube = new itemsFall();
-            itcube.GameOver += new itemsFall.ChangedEventHandler(cubeline1_GameOver);
+            itcube.GameOver += new itemsFall.ChangedEventHandler(itcube_GameOver);
             this.cvsGame.Children.Add(itcube);
             itcube.radioButton1.Focus();
         }
 
-        private void cubeline1_GameOver(iceCubeType sender, EventArgs e) {
+        private void itcube_GameOver(iceCubeType sender, EventArgs e) {
             this.cvsGame.Children.Clear();
 
             // The result type xx means failure. Any other type is passed to the success screen.
