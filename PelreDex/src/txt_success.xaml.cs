@@ -12,8 +12,8 @@ namespace PelreDex {
     public enum iceCubeType { sandals, fan, sunglasses, sunblock , xx, bomb}
 
     public partial class txt_success : UserControl {
-        Random Counter = new Random(Guid.NewGuid().GetHashCode());
-        Stream testStream;
+        Random random = new Random(Guid.NewGuid().GetHashCode());
+        Stream picStream;
 
         iceCubeType currentIct =iceCubeType.sandals ;
 
@@ -33,7 +33,7 @@ namespace PelreDex {
             if (ict == iceCubeType.sandals) {
                 // Next(0, 3) returns 0, 1 or 2, so the 01 picture shows about one time in three
                 // and the 02 picture otherwise.
-                if (Counter.Next(0, 3) == 1) {
+                if (random.Next(0, 3) == 1) {
                     txtResultWords.Text = "第一次在溪邊釣魚~~釣不到你不要笑我喔! >o<";
                     img.Source = new BitmapImage(new Uri("image/ResultSandals01.jpg" , UriKind.Relative) );
                     whichOne = 1;
@@ -42,7 +42,7 @@ namespace PelreDex {
                     img.Source = new BitmapImage(new Uri("image/ResultSandals02.jpg", UriKind.Relative));
                 }
             } else if (ict == iceCubeType.fan) {
-                if (Counter.Next(0, 3) == 1) {
+                if (random.Next(0, 3) == 1) {
                     txtResultWords.Text = "今天晚上的你看起來好像跟平常不一樣 >///<";
                     img.Source = new BitmapImage(new Uri("image/ResultFan01.jpg", UriKind.Relative));
                     whichOne = 1;
@@ -51,7 +51,7 @@ namespace PelreDex {
                     img.Source = new BitmapImage(new Uri("image/ResultFan02.jpg", UriKind.Relative));
                 }
             } else if (ict == iceCubeType.sunglasses) {
-                if (Counter.Next(0, 3) == 1) {
+                if (random.Next(0, 3) == 1) {
                     txtResultWords.Text = "要堆什麼造型比較好呢? 一起來想想吧! ^o^";
                     img.Source = new BitmapImage(new Uri("image/ResultSunglasses01.jpg", UriKind.Relative));
                     whichOne = 1;
@@ -67,39 +67,39 @@ namespace PelreDex {
         }
 
         private void DownloadPic(string url) {
-            WebClient ww = new WebClient();
-            ww.OpenReadCompleted += (ss, arg) => {
+            WebClient webClient = new WebClient();
+            webClient.OpenReadCompleted += (sender, arg) => {
                 // The save button is enabled only after a download succeeds, so SavePic is not
-                // reached before testStream has been set by a download. A failed download stops
+                // reached before picStream has been set by a download. A failed download stops
                 // the download storyboard and leaves the button disabled; a size click tries again.
                 if (arg.Error != null) {
                     download.Stop();
                     return;
                 }
-                testStream = arg.Result;
+                picStream = arg.Result;
                 btn_download.IsEnabled = true;
             };
-            ww.OpenReadAsync(new Uri(fallingBall.MainPage.Decrypt(url), UriKind.Absolute));
+            webClient.OpenReadAsync(new Uri(fallingBall.MainPage.Decrypt(url), UriKind.Absolute));
         }
 
         private void SavePic() {
 
-            SaveFileDialog ssd = new SaveFileDialog();
-            ssd.Filter = "(*.jpg)|*.jpg";
-            if (ssd.ShowDialog() == true) {
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.Filter = "(*.jpg)|*.jpg";
+            if (saveDialog.ShowDialog() == true) {
 
                 // The whole response is read into memory at once and the stream is disposed, so
                 // the save button is disabled; a second save needs a new size click to fetch the
                 // picture again.
-                byte[] sri = new byte[testStream.Length];
-                testStream.Read(sri, 0, (int)testStream.Length);
-                testStream.Dispose();
+                byte[] picBytes = new byte[picStream.Length];
+                picStream.Read(picBytes, 0, (int)picStream.Length);
+                picStream.Dispose();
                 btn_download.IsEnabled = false;
 
-                // Writing it to st.
-                Stream st = ssd.OpenFile();
-                st.Write(sri, 0, sri.Length);
-                st.Close();
+                // Writing it to the chosen file.
+                Stream file = saveDialog.OpenFile();
+                file.Write(picBytes, 0, picBytes.Length);
+                file.Close();
             }
         }
 
