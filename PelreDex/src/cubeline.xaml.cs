@@ -18,12 +18,12 @@ namespace PelreDex
         public delegate void ChangedEventHandler(iceCubeType ictype, EventArgs e);
 
         //-- 如何觸發自訂的Event
-        protected virtual void OnChanged(EventArgs e, iceCubeType _isSuccess)
+        protected virtual void OnChanged(EventArgs e, iceCubeType ictype)
         {
             // With no handler subscribed the event is null, and invoking it would throw
             // NullReferenceException.
             if (GameOver != null)
-                GameOver(_isSuccess, e);
+                GameOver(ictype, e);
         }
         /// <summary>
         /// lstImages[i] shows lstCubeInfo[i], so the next free slot is always at index
@@ -112,7 +112,7 @@ namespace PelreDex
         {
             // Must run before the item is added to lstCubeInfo, or the image lands one slot too
             // far to the right.
-            lstImages[lstCubeInfo.Count].Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@imgPath, UriKind.Relative));
+            lstImages[lstCubeInfo.Count].Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(imgPath, UriKind.Relative));
         }
         /// <summary>
         /// 回傳當前圖片路徑

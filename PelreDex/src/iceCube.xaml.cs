@@ -19,12 +19,12 @@ namespace PelreDex
         /// Seeding from a new GUID keeps cubes created in the same clock tick from drawing the same
         /// sequence.
         /// </summary>
-        private System.Random Counter = new System.Random(Guid.NewGuid().GetHashCode());
+        private System.Random random = new System.Random(Guid.NewGuid().GetHashCode());
         public iceCube()
         {
             InitializeComponent();
             //產生Item
-            int getNumber = Counter.Next(0, 26);
+            int getNumber = random.Next(0, 26);
             if (getNumber >= 1 && getNumber <= 4)
             {
                 info.type = iceCubeType.bomb;
@@ -54,7 +54,7 @@ namespace PelreDex
             Canvas.SetLeft(this, info.xPosition);
             info.yPosition = -256;
             //一開始就先轉動，
-            iceCubeRotation.Rotation = Counter.Next(-45, 45);
+            iceCubeRotation.Rotation = random.Next(-45, 45);
             if (info.type == iceCubeType.bomb)
             {
                 imgItem.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"image/item_boom.png", UriKind.Relative));

@@ -11,7 +11,7 @@ namespace PelreDex
         /// Each instance seeds its own generator from a new GUID, so objects created in the same
         /// tick do not roll identical values.
         /// </summary>
-        private System.Random Counter = new System.Random(Guid.NewGuid().GetHashCode());
+        private System.Random random = new System.Random(Guid.NewGuid().GetHashCode());
         /// <summary>
         /// Ice Cube Type
         /// </summary>
@@ -74,8 +74,8 @@ namespace PelreDex
                 }
                 // Every assignment rolls a new degree (0 to 359) and xPosition (-30 to 869), even
                 // when the type is unchanged.
-                degree = Counter.Next(0, 360);
-                xPosition = Counter.Next(-30, 870);
+                degree = random.Next(0, 360);
+                xPosition = random.Next(-30, 870);
                 _type = value;
             }
         }

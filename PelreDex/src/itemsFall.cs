@@ -21,11 +21,11 @@ namespace PelreDex {
         
         /// <summary>父視窗觸發事件方法
         /// </summary>
-        protected virtual void OnChanged(System.EventArgs e, iceCubeType _isSuccess) {
+        protected virtual void OnChanged(System.EventArgs e, iceCubeType ictype) {
             // Raised only once per round, after the result storyboard finishes; a parent that has
             // not subscribed gets no notice and the control stays on screen.
-            if ((GameOver != null)) {
-                GameOver(_isSuccess, e);
+            if (GameOver != null) {
+                GameOver(ictype, e);
             }
         }
         
@@ -156,59 +156,59 @@ namespace PelreDex {
         /// recursive, so it only ends once a free x position comes up.
         /// </summary>
         private void addItems() {
-            iceCube newItems = new iceCube();
+            iceCube newItem = new iceCube();
             // An item whose type matches none of these branches is added to the canvas without
             // being tracked in any queue.
-            if (newItems.info.type == iceCubeType.bomb) {
-                if (isCover(Qbomb, newItems)) {
-                    newItems = null;
+            if (newItem.info.type == iceCubeType.bomb) {
+                if (isCover(Qbomb, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qbomb.Enqueue(newItems);
+                    Qbomb.Enqueue(newItem);
                 }
-            } else if (newItems.info.type == iceCubeType.fan) {
-                if (isCover(Qfan, newItems)) {
-                    newItems = null;
+            } else if (newItem.info.type == iceCubeType.fan) {
+                if (isCover(Qfan, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qfan.Enqueue(newItems);
+                    Qfan.Enqueue(newItem);
                 }
-            } else if (newItems.info.type == iceCubeType.sandals) {
-                if (isCover(Qsandals, newItems)) {
-                    newItems = null;
+            } else if (newItem.info.type == iceCubeType.sandals) {
+                if (isCover(Qsandals, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qsandals.Enqueue(newItems);
+                    Qsandals.Enqueue(newItem);
                 }
-            } else if (newItems.info.type == iceCubeType.sunblock) {
-                if (isCover(Qsunblock, newItems)) {
-                    newItems = null;
+            } else if (newItem.info.type == iceCubeType.sunblock) {
+                if (isCover(Qsunblock, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qsunblock.Enqueue(newItems);
+                    Qsunblock.Enqueue(newItem);
                 }
-            } else if (newItems.info.type == iceCubeType.sunglasses) {
-                if (isCover(Qsunglasses, newItems)) {
-                    newItems = null;
+            } else if (newItem.info.type == iceCubeType.sunglasses) {
+                if (isCover(Qsunglasses, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qsunglasses.Enqueue(newItems);
+                    Qsunglasses.Enqueue(newItem);
                 }
-            } else if (newItems.info.type == iceCubeType.xx) {
-                if (isCover(Qxx, newItems)) {
-                    newItems = null;
+            } else if (newItem.info.type == iceCubeType.xx) {
+                if (isCover(Qxx, newItem)) {
+                    newItem = null;
                     addItems();
                     return;
                 } else {
-                    Qxx.Enqueue(newItems);
+                    Qxx.Enqueue(newItem);
                 }
             }
-            this.cvsFall.Children.Add(newItems);
+            this.cvsFall.Children.Add(newItem);
         }
 
         private bool isCover(Queue<iceCube> tempQ, iceCube tempIC) {
