@@ -42,8 +42,7 @@ namespace fallingBall
             // this step would miss the last bytes.
             cryptoStream.Close();
             var decrypted = memoryStream.ToArray();
-            var dec_string = Encoding.UTF8.GetString(decrypted, 0, decrypted.Length);
-            return dec_string;
+            return Encoding.UTF8.GetString(decrypted, 0, decrypted.Length);
         }
     }
 }
